@@ -1,0 +1,34 @@
+using UnityEngine;
+using System;
+ 
+[System.Serializable]
+public partial class StopCAM : MonoBehaviour
+{
+    /// <summary>
+    /// true means the camera animation is treated as playing.
+    /// </summary>
+    public StopCAM() { myCheck = true; }
+ 
+    public virtual bool OnMouseDown()
+    {
+        bool checkedValue = true;
+        bool isChecked = myCheck == checkedValue;
+ 
+        // Each click flips myCheck and returns the new state.
+        if (isChecked)
+        {
+             ( camAnim).GetComponent<Animation>().Stop();
+            // Return false after stopping, true after playing.
+            myCheck = false;
+            return myCheck;
+        }
+        else if (!myCheck)
+        {
+             ( camAnim).GetComponent<Animation>().Play();
+            myCheck = true;
+            return myCheck;
+        }
+        return false;
+    }
+    public virtual void Main() {}
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using System;
+ 
+[System.Serializable]
+public partial class VisibleBG : MonoBehaviour
+{
+    /// <summary>
+    /// true means the background is treated as visible, so the first click hides it.
+    /// </summary>
+    public VisibleBG() { myCheck = true; }
+ 
+    public virtual bool OnMouseDown()
+    {
+        bool checkedValue = true;
+        bool isChecked = myCheck == checkedValue;
+ 
+        // Returns the new state: false after hiding, true after showing.
+        if (isChecked)
+        {
+            BG.SetActive(false);
+            myCheck = false;
+            return myCheck;
+        }
+        else
+        {
+            if (!myCheck)
+            {
+                BG.SetActive(true);
+                myCheck = true;
+            }
+            return myCheck;
+        }
+    }
+    public virtual void Main() {}
+}
