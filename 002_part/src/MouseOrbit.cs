@@ -4,6 +4,15 @@ using System;
 [System.Serializable]
 public partial class MouseOrbit : MonoBehaviour
 {
+    public Transform target;
+    public float distance;
+    public float xSpeed;
+    public float ySpeed;
+    public float yMinLimit;
+    public float yMaxLimit;
+    private float x;
+    private float y;
+ 
     public MouseOrbit()
     {
         distance = 10.0f;

@@ -4,6 +4,8 @@ using System;
 [System.Serializable]
 public partial class SampleSceneGUI : MonoBehaviour
 {
+    public GUISkin mySkin;
+ 
     public virtual void OnGUI()
     {
         // Set the skin before drawing so both labels use it.

@@ -4,6 +4,9 @@ using System;
 [System.Serializable]
 public partial class StopCAM : MonoBehaviour
 {
+    public GameObject camAnim;
+    public bool myCheck;
+ 
     /// <summary>
     /// true means the camera animation is treated as playing.
     /// </summary>

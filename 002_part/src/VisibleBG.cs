@@ -4,6 +4,9 @@ using System;
 [System.Serializable]
 public partial class VisibleBG : MonoBehaviour
 {
+    public GameObject BG;
+    public bool myCheck;
+ 
     /// <summary>
     /// true means the background is treated as visible, so the first click hides it.
     /// </summary>

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BaseEnemy : MonoBehaviour
+{
+    public TypeFauna typeEnemy;
+}

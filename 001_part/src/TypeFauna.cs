@@ -1,0 +1,4 @@
+public enum TypeFauna
+{
+    FutureSoldier, BigSpider, SmallSpider, Zombie
+}

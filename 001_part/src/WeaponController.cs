@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WeaponController : MonoBehaviour
+{
+    public HandWithGun ActiveHand;
+}
