@@ -165,6 +165,12 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
+
+        void Awake()
+        {
+            if (playOnAwake && clip != null)
+                Play();
+        }
     }
 
     public class Animation : Behaviour

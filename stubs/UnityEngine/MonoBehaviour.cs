@@ -62,11 +62,14 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        /// <summary>A new scene: every object of the last one goes, but those kept by DontDestroyOnLoad.</summary>
-        public static void NewScene()
+        /// <summary>A new scene: every object of the last one goes, but those kept by DontDestroyOnLoad;
+        /// on a restart of the program all go, and time runs at its normal speed.</summary>
+        public static void NewScene(bool restart = false)
         {
-            foreach (GameObject go in GameObject.scene.Where(x => x.transform.parent == null && !x.keepOnLoad).ToList())
+            foreach (GameObject go in GameObject.scene.Where(x => x.transform.parent == null && (restart || !x.keepOnLoad)).ToList())
                 Object.Destroy(go);
+            if (restart)
+                Time.timeScale = 1;
         }
 
         static void Each(System.Action<MonoBehaviour> step)
