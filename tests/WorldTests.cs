@@ -35,6 +35,8 @@ public class WorldTests
         MainMusic music = Play.Start().Music;
         AudioSource source = music.GetComponent<AudioSource>();
         Assert.True(source.isPlaying);
+        Host.NewScene();
+        Assert.True(music != null);
 
         GameObject next = new GameObject("Music");
         next.SetActive(false);
