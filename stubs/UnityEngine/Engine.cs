@@ -15,7 +15,7 @@ namespace UnityEngine
         public static float time { get; internal set; }
     }
 
-    public enum KeyCode { None, A, D, E, Q, S, W, Space, LeftControl, LeftShift, Mouse0, Mouse1, Mouse2 }
+    public enum KeyCode { A, D, E, Q, S, W, Space, LeftControl, LeftShift, Mouse0 }
 
     /// <summary>The state of keys, axes and mouse that the host sets.</summary>
     public static class Input
