@@ -31,8 +31,11 @@ public class ItemTests
         Assert.Equal("SelectedCell", backpack.Cells[0].BackCell.sprite.name);
         Click(backpack.Cells[0]);
         Assert.False(backpack.Buttons.activeSelf);
+        Assert.Equal("Cell", backpack.Cells[0].BackCell.sprite.name);
 
+        Click(backpack.Cells[1]);
         Click(backpack.Cells[0]);
+        Assert.Equal("Cell", backpack.Cells[1].BackCell.sprite.name);
         backpack.UseItem();
         Assert.Equal(180, player.weaponController.ActiveHand.Weapon.Value);
         Assert.Equal(Tags.Pistol, backpack.Cells[0].backpackObject.type);
@@ -130,10 +133,7 @@ public class ItemTests
         gui.pauseWindow.PressToMenu();
         Assert.Equal(0, SceneManager.requested);
 
-        string saved = PlayerPrefs.path;
-        Host.NewScene(true);
-        PlayerPrefs.path = saved;
-        gui = GameScene.Build().Gui;
+        gui = Play.Continue().Gui;
         player = gui.gameController.player;
 
         Assert.Equal(3, player.transform.position.z, 3);
@@ -142,6 +142,20 @@ public class ItemTests
         Assert.Equal(Tags.M16, player.weaponController.ActiveHand.Weapon.type);
         Assert.Equal(new[] { Tags.Aid, Tags.Pistol }, gui.backpackWindow.Cells.Take(2).Select(x => x.backpackObject.type));
         Assert.Equal("Pistol", gui.backpackWindow.Cells[1].ItemImage.sprite.name);
+    }
+
+    [Fact]
+    public void ContinuingWithNoWeaponInHandOrAnEmptySavedBackpackKeepsTheBackpackAsSaved()
+    {
+        GameGUIController gui = Play.Start().Gui;
+        gui.backpackWindow.AddItem(new BackpackObject { type = Tags.Aid, Value = 50 });
+        gui.pauseWindow.PressToMenu();
+        gui = Play.Continue().Gui;
+        Assert.Equal(Tags.Aid, gui.backpackWindow.Cells[0].backpackObject.type);
+        Assert.Null(gui.gameController.player.weaponController.ActiveHand.Weapon);
+
+        gui.backpackWindow.LoadOldBackPackFromSave(new List<BackpackObjectForSave>());
+        Assert.Null(gui.backpackWindow.Cells[0].backpackObject);
     }
 
     [Fact]

@@ -19,6 +19,17 @@ public static class Play
         return scene;
     }
 
+    /// <summary>
+    /// Starts the program again on the same saved settings file.
+    /// </summary>
+    public static GameScene Continue()
+    {
+        string saved = PlayerPrefs.path;
+        Host.NewScene(true);
+        PlayerPrefs.path = saved;
+        return GameScene.Build();
+    }
+
     public static void Run(float seconds, float frame = 0.5f)
     {
         for (float t = 0; t < seconds - 0.001f; t += frame)

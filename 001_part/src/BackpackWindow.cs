@@ -60,6 +60,7 @@ public class BackpackWindow : MonoBehaviour {
             if (ActiveCell != activecell)
             {
                 ActiveCell.IsSelected = false;
+                ActiveCell.BackCell.sprite = ActiveCell.DefaultImage;
                 ActiveCell = activecell;
                 Buttons.SetActive(true);
             }
@@ -185,17 +186,17 @@ public class BackpackWindow : MonoBehaviour {
     public void UseItemFromCode(BackpackObject obj)
     {
 
-        // Picks the first cell holding that type. If nothing matches, ActiveCell keeps whatever it
-        // held before.
+        // Picks the first cell holding that type. If nothing matches, nothing is used and ActiveCell
+        // keeps whatever it held before.
         foreach (var item in Cells)
         {
-            if (item.backpackObject.type == obj.type)
+            if (item.backpackObject != null && item.backpackObject.type == obj.type)
             {
                 ActiveCell = item;
                 break;
             }
         }
-        if (ActiveCell != null)
+        if (ActiveCell != null && ActiveCell.backpackObject.type == obj.type)
         {
             UseItem(ActiveCell.backpackObject);
             RemoveItem(ActiveCell.ID);
@@ -217,19 +218,20 @@ public class BackpackWindow : MonoBehaviour {
     
 
     /// <summary>
-    /// Takes the last saved entry, adds it and uses it at once, then removes it from the passed
-    /// list. The remaining entries replace the backpack.
+    /// Takes the last saved entry, if any, adds it and uses it at once, then removes it from the
+    /// passed list. The remaining entries replace the backpack.
     /// </summary>
     public void LoadOldBackPackFromSave(List<BackpackObjectForSave> oldBackpack)
     {
         
         BackpackObject usedItem = new BackpackObject();
-
+        if (oldBackpack.Count > 0)
+        {
             usedItem = oldBackpack[oldBackpack.Count - 1];
             AddItem(usedItem);
             UseItemFromCode(usedItem);
-        
-        oldBackpack.RemoveAt(oldBackpack.Count-1);
+            oldBackpack.RemoveAt(oldBackpack.Count-1);
+        }
 
         List<BackpackObject> newBackpack = new List<BackpackObject>();
 

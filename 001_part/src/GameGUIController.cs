@@ -70,6 +70,7 @@ public class GameGUIController : MonoBehaviour
 
     /// <summary>
     /// The weapon in hand is saved last, where LoadOldBackPackFromSave takes it to put it back in hand.
+    /// An empty hand is saved as an entry of no type: using it changes nothing, so the hand stays empty.
     /// </summary>
     void SaveGame()
     {
@@ -81,9 +82,7 @@ public class GameGUIController : MonoBehaviour
         data.PlayerSatiety = player.Satiety;
         data.PlayerRadiation = player.Radiation;
         data.backpack = backpackWindow.GetBackPackItemsForSave();
-        BackpackObject weapon = player.weaponController.ActiveHand.Weapon;
-        if (weapon != null)
-            data.backpack.Add(new BackpackObjectForSave(weapon));
+        data.backpack.Add(new BackpackObjectForSave(player.weaponController.ActiveHand.Weapon ?? new BackpackObject()));
         SaveController.SavePrefData("Data", data);
         PlayerPrefs.Save();
     }
@@ -97,7 +96,6 @@ public class GameGUIController : MonoBehaviour
         player.Health = data.PlayerHP;
         player.Satiety = data.PlayerSatiety;
         player.Radiation = data.PlayerRadiation;
-        if (data.backpack.Count > 0)
-            backpackWindow.LoadOldBackPackFromSave(data.backpack);
+        backpackWindow.LoadOldBackPackFromSave(data.backpack);
     }
 }
