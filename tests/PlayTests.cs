@@ -37,7 +37,7 @@ public class PlayTests
         gui.PressPause();
         SceneManager.requested = -1;
         gui.pauseWindow.PressRestart();
-        Assert.Equal(0, SceneManager.requested);
+        Assert.Equal(1, SceneManager.requested);
         Assert.Equal(1, Time.timeScale);
     }
 

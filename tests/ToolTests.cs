@@ -73,6 +73,7 @@ public class ToolTests
 
         Assert.Equal(6UL, NumericFuncs.gcd(12, 18));
         Assert.Equal(5UL, NumericFuncs.mul(7, 5, 6));
+        Assert.Equal(0UL, NumericFuncs.mul(7, 0, 6));
         Assert.Equal(4UL, NumericFuncs.pows(3, 4, 7));
         Assert.True(NumericFuncs.PrimeFerma(97) && NumericFuncs.Prime(97UL) && NumericFuncs.Prime(97));
         Assert.False(NumericFuncs.PrimeFerma(91) || NumericFuncs.Prime(91UL) || NumericFuncs.Prime(91));
@@ -86,6 +87,7 @@ public class ToolTests
         far.transform.position = new Vector3(5, 5);
         Assert.True(border.OverlapPoint(new Point(0, 0).ToVector2()));
         Assert.False(border.OverlapPoint(new Vector2(3, 0)));
+        Assert.True(near.OverlapPoint(new Vector2(1.5f, 1.5f)));
         Assert.True(border.OverlapBorder(near));
         Assert.False(border.OverlapBorder(far));
         Assert.True(border.OverlapLine(new Vector2(-3, 0), new Vector2(3, 0.5f)));

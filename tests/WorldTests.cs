@@ -86,6 +86,12 @@ public class WorldTests
         Input.mousePosition = Vector3.zero;
         Assert.Equal(new[] { 1f, -2f, 0f }, new[] { MathF.Round(mouse.x, 3), MathF.Round(mouse.y, 3), mouse.z });
         Assert.Equal(1920f / 1080 * 10, CameraInfo.bounds.size.x, 3);
+        GameObject other = new GameObject("Map Camera");
+        other.SetActive(false);
+        other.AddComponent<CameraInfo>().cam = other.AddComponent<Camera>();
+        other.GetComponent<Camera>().orthographicSize = 2;
+        other.SetActive(true);
+        Assert.Equal(4, CameraInfo.bounds.size.y, 3);
         Assert.Equal(new[] { 30f, 50f, 110f }, scene.Camera.layerCullDistances[8..11]);
 
         scene.Camera.transform.rotation = Quaternion.Euler(10, 20, 0);

@@ -43,11 +43,11 @@ public class BackpackCell : MonoBehaviour , IPointerClickHandler{
         BackCell.sprite = DefaultImage;
     }
     /// <summary>
-    /// This only ever sets the selected sprite, and the default sprite returns only through Clear.
+    /// Shows the selected sprite while the cell is selected, and the default one otherwise.
     /// </summary>
     IEnumerator StartSelecting()
     {
-        BackCell.sprite = SelectedImage;
+        BackCell.sprite = IsSelected ? SelectedImage : DefaultImage;
         yield return null;
     }
 

@@ -13,6 +13,7 @@ public class Border : MonoBehaviour
     public bool OverlapPoint(Vector2 pnt)
     {
         bool inLeft, inRight, inUp, inDown;
+        pnt -= (Vector2)transform.position;
         inLeft = pnt.x < center.x + size.x / 2;
         inRight = pnt.x > center.x - size.x / 2;
         inUp = pnt.y < center.y + size.y / 2;

@@ -11,6 +11,8 @@ public static class NumericFuncs
 
     public static ulong mul(ulong a, ulong b, ulong m)
     {
+        if (b == 0)
+            return 0;
         if (b == 1)
             return a;
         if (b % 2 == 0)
@@ -35,6 +37,8 @@ public static class NumericFuncs
 
     public static bool PrimeFerma(ulong x)
     {//тест Ферма
+        if (x < 2)
+            return false;
         if (x == 2)
             return true;
         for (int i = 0; i < 100; i++)
@@ -55,7 +59,7 @@ public static class NumericFuncs
             if (n % i == 0)
                 return false;
         }
-        return true;
+        return n > 1;
     }
 
     public static bool Prime(int n)
@@ -65,7 +69,7 @@ public static class NumericFuncs
             if (n % i == 0)
                 return false;
         }
-        return true;
+        return n > 1;
     }
 
     public static int DigitSum(int n)

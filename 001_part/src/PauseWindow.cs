@@ -28,9 +28,9 @@ public class PauseWindow : MonoBehaviour
     public Action Save;
     public void PressRestart()
     {
-        // Restart loads scene 0, the same scene as the menu button, but without saving.
+        // Restart reloads the level, scene 1, as the lose window's restart does, without saving.
         Time.timeScale = 1;
-        SceneManager.LoadScene(0);
+        SceneManager.LoadScene(1);
     }
     public void PressToMenu()
     {

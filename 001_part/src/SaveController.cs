@@ -25,7 +25,7 @@ public class SaveController
     {
         get
         {
-            return SPlayerPrefs.HasKey("ShowedTutorial");
+            return SPlayerPrefs.GetInt("ShowedTutorial", 0) == 1;
         }
 
         set
