@@ -30,13 +30,13 @@ public partial class MouseOrbit : MonoBehaviour
  
         // Freezing rotation stops physics from turning the body against the orbit rotation set
         // each frame.
-        if (( this.GetComponent<Rigidbody>()))
+        if (this.GetComponent<Rigidbody>())
             this.GetComponent<Rigidbody>().freezeRotation = true;
     }
  
     public virtual void LateUpdate()
     {
-        if (( target))
+        if (target)
         {
             // With xSpeed 250, one unit of mouse axis turns x by 5 degrees.
             x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;
@@ -45,8 +45,8 @@ public partial class MouseOrbit : MonoBehaviour
             // Only the vertical angle is limited; x is left unbounded.
             y = ClampAngle(y, yMinLimit, yMaxLimit);
  
-            // EulerAngles takes radians; 0.017453292 is π/180, so 90 becomes about 1.5708.
-            Quaternion rotation = Quaternion.EulerAngles(y * 0.017453292f, x * 0.017453292f, 0);
+            // EulerAngles takes radians, so 90 becomes about 1.5708.
+            Quaternion rotation = Quaternion.EulerAngles(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, 0);
             Vector3 position = rotation * new Vector3(0.0f, 0.0f, -distance) + target.position;
  
             this.transform.rotation = rotation;

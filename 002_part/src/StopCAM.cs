@@ -14,20 +14,17 @@ public partial class StopCAM : MonoBehaviour
  
     public virtual bool OnMouseDown()
     {
-        bool checkedValue = true;
-        bool isChecked = myCheck == checkedValue;
- 
         // Each click flips myCheck and returns the new state.
-        if (isChecked)
+        if (myCheck)
         {
-             ( camAnim).GetComponent<Animation>().Stop();
+            camAnim.GetComponent<Animation>().Stop();
             // Return false after stopping, true after playing.
             myCheck = false;
             return myCheck;
         }
         else if (!myCheck)
         {
-             ( camAnim).GetComponent<Animation>().Play();
+            camAnim.GetComponent<Animation>().Play();
             myCheck = true;
             return myCheck;
         }

@@ -14,11 +14,8 @@ public partial class VisibleBG : MonoBehaviour
  
     public virtual bool OnMouseDown()
     {
-        bool checkedValue = true;
-        bool isChecked = myCheck == checkedValue;
- 
         // Returns the new state: false after hiding, true after showing.
-        if (isChecked)
+        if (myCheck)
         {
             BG.SetActive(false);
             myCheck = false;
