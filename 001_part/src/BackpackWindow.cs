@@ -224,10 +224,9 @@ public class BackpackWindow : MonoBehaviour {
     public void LoadOldBackPackFromSave(List<BackpackObjectForSave> oldBackpack)
     {
         
-        BackpackObject usedItem = new BackpackObject();
         if (oldBackpack.Count > 0)
         {
-            usedItem = oldBackpack[oldBackpack.Count - 1];
+            BackpackObject usedItem = oldBackpack[oldBackpack.Count - 1];
             AddItem(usedItem);
             UseItemFromCode(usedItem);
             oldBackpack.RemoveAt(oldBackpack.Count-1);
@@ -237,10 +236,10 @@ public class BackpackWindow : MonoBehaviour {
 
         foreach (var oldItem in oldBackpack)
         {
-            BackpackObject newbpo = (BackpackObject)oldItem;
+            BackpackObject newbpo = oldItem;
             // Icons are looked up from the StaticData template by type because save data carries
             // none.
-            newbpo.icon = new BackpackObject(StaticData.Backpackobjects.Find(x => x.type == oldItem.type)).icon;
+            newbpo.icon = StaticData.Backpackobjects.Find(x => x.type == oldItem.type).icon;
             newBackpack.Add(newbpo);
         }
 

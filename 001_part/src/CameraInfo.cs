@@ -18,10 +18,9 @@ public class CameraInfo : MonoBehaviour
             return r;
         };
         findCamerBounds = delegate() {
-            float camW = (float)cam.pixelWidth / (float)cam.pixelHeight, camH = cam.orthographicSize * 2;
+            float camW = (float)cam.pixelWidth / cam.pixelHeight, camH = cam.orthographicSize * 2;
             Vector3 s = new Vector3(camW * camH, camH);
-            Bounds b = new Bounds(cam.transform.position, s);
-            return b;
+            return new Bounds(cam.transform.position, s);
         };
     }
 

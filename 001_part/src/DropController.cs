@@ -27,7 +27,7 @@ public class DropController : MonoBehaviour {
     {
         // The prefab is loaded by the tag's name, so every droppable tag needs a prefab carrying a
         // GameResource.
-        GameObject go = Instantiate(StaticData.LoadPrefab(obj.type.ToString())) as GameObject;
+        GameObject go = Instantiate(StaticData.LoadPrefab(obj.type.ToString()));
         go.transform.SetParent(DropParent);
         go.transform.position = SpawnPosition;
         go.GetComponent<GameResource>().Count = obj.Value;
@@ -94,10 +94,9 @@ public class DropController : MonoBehaviour {
                     // The int Range gives 1 to 8. A roll of 2 becomes 3, so tag 2 never drops and
                     // tag 3 comes up in 2 of 8 rolls.
                     int random = UnityEngine.Random.Range(1, 9);
-                    int random2 = random;
                     if (random == 2)
-                        ++random2;
-                    DropList.Add(GetNewBackpackObject((Tags)random2, GetAmmo((Tags)random2)));
+                        ++random;
+                    DropList.Add(GetNewBackpackObject((Tags)random, GetAmmo((Tags)random)));
                     
                     // Each roll is independent, so a soldier drops anything from the weapon alone
                     // up to the weapon plus all three items.

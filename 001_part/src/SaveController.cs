@@ -97,8 +97,7 @@ public class SaveController
             using (MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(serializedString)))
             {
                 BinaryFormatter binFormatter = new BinaryFormatter();
-                T serializableObject = (T)binFormatter.Deserialize(memoryStream);
-                return serializableObject;
+                return (T)binFormatter.Deserialize(memoryStream);
             }
         }
         return default(T);
@@ -125,8 +124,7 @@ public class SaveController
         try
         {
             string str = SPlayerPrefs.GetString(key);
-            bool value = Boolean.Parse(str);
-            return value;
+            return Boolean.Parse(str);
         }
         catch
         {
@@ -150,8 +148,7 @@ public class SaveController
         try
         {
             string str = SPlayerPrefs.GetString(key);
-            float value = float.Parse(str);
-            return value;
+            return float.Parse(str);
         }
         catch
         {
@@ -175,8 +172,7 @@ public class SaveController
         try
         {
             string str = SPlayerPrefs.GetString(key);
-            int value = Int32.Parse(str);
-            return value;
+            return Int32.Parse(str);
         }
         catch
         {
@@ -194,8 +190,7 @@ public class SaveController
 
         try
         {
-            string value = SPlayerPrefs.GetString(key);
-            return value;
+            return SPlayerPrefs.GetString(key);
         }
         catch
         {
