@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The host's part: builds the scene, activates it and runs its frames; `sample` runs 002_part's sample scene.
+/// The host's part: builds the scene, activates it and runs its frames; `sample` runs the sample scene.
 /// </summary>
 public static class Program
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 002_part's sample scene, built in code: a camera orbiting a model, two switches and their captions.
+/// The sample scene, built in code: a camera orbiting a model, two switches and their captions.
 /// </summary>
 public class SampleScene
 {
